@@ -55,11 +55,9 @@ namespace SB24
 
         static void Main(string[] args)
         {
-            using (new ReferencePaymentStandIn(args[0]))
-            {
-                Console.WriteLine("ReferencePayment stand-in on " + args[0]);
-                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
-            }
+            new ReferencePaymentStandIn(args[0]);
+            Console.WriteLine("ReferencePayment stand-in on " + args[0]);
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }
 }
