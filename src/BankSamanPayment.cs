@@ -94,7 +94,7 @@ namespace BankSamanPlugin
                 else
                 {
                     res.Successful = false;
-                    res.ResponseCode = (int)Success;
+                    res.ResponseCode = Success > 0 ? -2 : (int)Success;
                     res.ResponseMessage = GetErrorDescription(res.ResponseCode);
                     res.Transaction_ID = RefNum;
                 }

@@ -100,11 +100,13 @@ public class PluginTests : IClassFixture<PluginTests.ExampleShop>
     [InlineData("44", "R44", "Canceled By User", "-255\nResponseMessage: Canceled By User\nTransaction_ID: \n")]
     [InlineData("45", "R44", "OK", "-14\nResponseMessage: چنین تراکنشی تعریف نشده است\nTransaction_ID: R44\n")]
     [InlineData("44", "UNKNOWN", "OK", "-14\nResponseMessage: چنین تراکنشی تعریف نشده است\nTransaction_ID: UNKNOWN\n")]
+    [InlineData("44", "P44", "OK", "-2\nResponseMessage: سپرده ها برابر نیستند\nTransaction_ID: P44\n")]
     public void UnpaidReturnsAreRefused(string ResNum, string RefNum, string State, string Expected)
     {
-        // R44 is paid at the bank, so only the plug-in's own checks refuse the first two.
+        // R44 is paid at the bank, so only the plug-in's own checks refuse the first two; P44 is paid short.
         Shop.Get(44, 30000);
         Shop.Bank.RecordPayment("R44", MerchantID, 30000);
+        Shop.Bank.RecordPayment("P44", MerchantID, 29000);
         Assert.Contains("Successful: False\nResponseCode: " + Expected, Shop.Return(44, ResNum, RefNum, State));
     }
 }
