@@ -57,7 +57,6 @@ namespace BankSamanPlugin
         {
             PaymentResponse res = new PaymentResponse();
 
-            bool IsSuccessful = false;
             String MerchantID = string.Empty;
             String MerchantPassword = string.Empty;
             List<ConfigItem> Accounts = (List<ConfigItem>)PluginsInterface.SerializationUtils.XmlTo(SerializedSettings, typeof(List<ConfigItem>));
