@@ -126,10 +126,7 @@ namespace BankSamanPlugin
             sb.Append("<input type=\"hidden\" name=\"RedirectURL\" value=\"{3}\">");
             sb.Append("</form>");
 
-            String TempOut = sb.ToString();
-            String Out = string.Format(TempOut, TotalAmount, MerchantID, ReservationNumber, RedirectURL);
-
-            return Out;
+            return string.Format(sb.ToString(), TotalAmount, MerchantID, ReservationNumber, RedirectURL);
         }
 
         private String GetErrorDescription(int Message_ID)
